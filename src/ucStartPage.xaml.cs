@@ -116,6 +116,7 @@ namespace StartPage
 
 		private void TableView_RowDoubleClick(object sender, DevExpress.Xpf.Grid.RowDoubleClickEventArgs e)
 		{
+			Recent.Open.Execute(null, gcRecents);
 		}
 
 		private void TableView_DataContextChanged(object sender, DependencyPropertyChangedEventArgs e)
