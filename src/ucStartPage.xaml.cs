@@ -26,8 +26,8 @@ namespace StartPage
 		{
 			InitializeComponent();
 
-			// The greeting uses the entry assembly's AssemblyTitleAttribute.
-			lgWelcome.Header = string.Format(Properties.Resources.WelComeTo_F1, (Attribute.GetCustomAttribute(Assembly.GetEntryAssembly(), typeof(AssemblyTitleAttribute)) as AssemblyTitleAttribute).Title);
+			// The greeting uses the entry assembly's AssemblyTitleAttribute; without one (or in the designer) the title is empty.
+			lgWelcome.Header = string.Format(Properties.Resources.WelComeTo_F1, (Assembly.GetEntryAssembly()?.GetCustomAttribute(typeof(AssemblyTitleAttribute)) as AssemblyTitleAttribute)?.Title);
 
 			tbInfo.Visibility = Visibility.Visible;
 			// Shows the "Initializing" animation until Loading is set to false.
@@ -124,6 +124,6 @@ namespace StartPage
 
 		}
 
-		bool Loading = true;
+		volatile bool Loading = true;
 	}
 }
