@@ -106,8 +106,8 @@ namespace StartPage
 			Owner = aOwner;
 			Text = GetType().GetDisplayName();
 			Tooltip = GetType().GetDescription();
-			CommandBinding lBiding = new CommandBinding(this, Execute, CanExecute);
-			CommandManager.RegisterClassCommandBinding(typeof(GridControl), lBiding);
+			CommandBinding lBinding = new CommandBinding(this, Execute, CanExecute);
+			CommandManager.RegisterClassCommandBinding(typeof(GridControl), lBinding);
 		}
 
 		public string Tooltip { get; set; }
@@ -151,7 +151,7 @@ namespace StartPage
 			// refreshes its Time.
 			if (Owner.OnOpen(lUoI))
 			{
-				(((target as DataControlBase).ItemsSource as Recent)).Add(lUoI.Path, lUoI.DisplayName);
+				((target as DataControlBase).ItemsSource as Recent).Add(lUoI.Path, lUoI.DisplayName);
 			}
 		}
 		public override void CanExecute(object sender, CanExecuteRoutedEventArgs e)
