@@ -59,19 +59,19 @@ namespace StartPage
 				IEnumerable<AssemblyTitleAttribute> lTitles = Assembly.GetEntryAssembly().GetCustomAttributes(false).OfType<AssemblyTitleAttribute>();
 				if (lTitles != null)
 				{
-					YouTubeService lInteface = new YouTubeService(new BaseClientService.Initializer()
+					YouTubeService lService = new YouTubeService(new BaseClientService.Initializer()
 					{
 						ApiKey = "YOUR_API_KEY"
 					});
 					// No page token is sent, so only the first page of each list is read.
-					PlaylistsResource.ListRequest lListRequest = lInteface.Playlists.List("id,snippet");
+					PlaylistsResource.ListRequest lListRequest = lService.Playlists.List("id,snippet");
 					lListRequest.ChannelId = ChannelId;
 
 					foreach (Playlist item in lListRequest.Execute().Items)
 					{
 						if (item.Snippet.Title.Equals(lTitles.FirstOrDefault().Title))
 						{
-							PlaylistItemsResource.ListRequest lItemsList = lInteface.PlaylistItems.List("snippet");
+							PlaylistItemsResource.ListRequest lItemsList = lService.PlaylistItems.List("snippet");
 							lItemsList.PlaylistId = item.Id;
 
 							foreach (var lItem in lItemsList.Execute().Items)
