@@ -47,9 +47,9 @@ namespace StartPage
 
 		public static UnitOfInformation LoadFromXMLString(string xmlText)
 		{
-			StringReader aStream = new StringReader(xmlText);
+			StringReader lReader = new StringReader(xmlText);
 			XmlSerializer serializer = new XmlSerializer(typeof(UnitOfInformation));
-			return serializer.Deserialize(aStream) as UnitOfInformation;
+			return serializer.Deserialize(lReader) as UnitOfInformation;
 		}
 
 		/// <summary>
