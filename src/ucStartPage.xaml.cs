@@ -67,8 +67,8 @@ namespace StartPage
 
 		private void LBW_ProgressChanged(object sender, ProgressChangedEventArgs e)
 		{
-			string W = "Initializing";
-			tbInfo.Text = W.PadLeft(W.Length + e.ProgressPercentage, '.');
+			string lText = "Initializing";
+			tbInfo.Text = lText.PadLeft(lText.Length + e.ProgressPercentage, '.');
 		}
 
 		private void LBW_DoWork()
@@ -80,10 +80,10 @@ namespace StartPage
 				{
 					Dispatcher.BeginInvoke(new Action(() =>
 					{
-						string W = "Initializing";
+						string lText = "Initializing";
 						// progress cycles 0..5, so the text is "Initializing" followed by 0 to 5
 						// dots, changing every 500 ms.
-						tbInfo.Text = W.PadRight(W.Length + progress, '.');
+						tbInfo.Text = lText.PadRight(lText.Length + progress, '.');
 						
 					}));
 					System.Threading.Thread.Sleep(500);
@@ -103,9 +103,9 @@ namespace StartPage
 			// Skipped in the designer, where there is no window or user settings.
 			if (!DesignerProperties.GetIsInDesignMode(this))
 			{
-				Window w = Window.GetWindow(this);
+				Window lWindow = Window.GetWindow(this);
 				Recent.Read();
-				w.Closing += Window_Closing;
+				lWindow.Closing += Window_Closing;
 				// Unsubscribing makes Read and the Closing hook run once, even if the control is
 				// loaded again.
 				Loaded -= sp_Loaded;
