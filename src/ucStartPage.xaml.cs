@@ -26,8 +26,9 @@ namespace StartPage
 		{
 			InitializeComponent();
 
-			// The greeting uses the entry assembly's AssemblyTitleAttribute; without one (or in the designer) the title is empty.
-			lgWelcome.Header = string.Format(Properties.Resources.WelComeTo_F1, (Assembly.GetEntryAssembly()?.GetCustomAttribute(typeof(AssemblyTitleAttribute)) as AssemblyTitleAttribute)?.Title);
+			// The greeting uses the entry assembly's AssemblyTitleAttribute; without one (or in the
+			// designer) the title is empty.
+			lgWelcome.Header = string.Format(Properties.Resources.WelComeTo_F1, Assembly.GetEntryAssembly()?.GetCustomAttribute<AssemblyTitleAttribute>()?.Title);
 
 			tbInfo.Visibility = Visibility.Visible;
 			// Shows the "Initializing" animation until Loading is set to false.
